@@ -76,7 +76,7 @@ namespace Arkanoid
             if (theBall.CollidesWith(thePaddle))
             {
                 theBall.ToggleVelocity();
-                particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_Spark", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 20), 0.1f, 25, 25, false));
+                particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_spark", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 20), 0.1f, 25, 25, false));
             }
             // Walks backwards so that removing a brick does not shift the indexes still to be
             // visited.
