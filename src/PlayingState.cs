@@ -190,10 +190,11 @@ namespace Arkanoid
                             score.GameScore += 10;
                             break;
                         }
-                        theBall.ToggleVelocity();
+                        bullets.Children.RemoveAt(reverseindex);
                         bricko.Health--;
                         score.GameScore += 10;
-                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
+                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(ball.Position.X, ball.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
+                        break;
                     }
                 }
             }
