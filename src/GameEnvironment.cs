@@ -46,7 +46,7 @@ public class GameEnvironment : Game
         get { return gameStateManager; }
     }
 
-    public void ApplyResolutionSettings(bool fullScreen)
+    protected void ApplyResolutionSettings(bool fullScreen)
     {
         graphics.IsFullScreen = fullScreen;
         graphics.PreferredBackBufferWidth = screen.X;

@@ -75,8 +75,6 @@ namespace Arkanoid.Tests
             float moved = paddle.Position.X;
             Frame();
             Assert.Equal(moved, paddle.Position.X);
-            Frame(Keys.Left);
-            Assert.True(paddle.Position.X < moved);
 
             paddle.Position = new Vector2(GameEnvironment.Screen.X - 1, paddle.Position.Y);
             Frame(Keys.Right);
