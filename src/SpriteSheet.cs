@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 /// <summary>
-/// A texture loaded by asset name, with its pixels kept for per-pixel collisions. Every sheet here
+/// A texture loaded by asset name, with its pixels for per-pixel collisions. Every sheet here
 /// holds one frame, so sheetIndex 0 is the whole texture.
 /// </summary>
 public class SpriteSheet
@@ -14,8 +14,6 @@ public class SpriteSheet
     public SpriteSheet(string assetName, int sheetIndex = 0)
     {
         sprite = GameEnvironment.AssetManager.Content.Load<Texture2D>(assetName);
-        pixels = new Color[sprite.Width * sprite.Height];
-        sprite.GetData(pixels);
     }
 
     public void Draw(SpriteBatch spriteBatch, Vector2 position, Vector2 origin)
@@ -25,10 +23,16 @@ public class SpriteSheet
     }
 
     /// <summary>
-    /// True where the pixel at (x, y) of the drawn sprite is not fully transparent.
+    /// True where the pixel at (x, y) of the drawn sprite is not fully transparent; the pixels are
+    /// read from the texture at the first call.
     /// </summary>
     public bool IsTranslucent(int x, int y)
     {
+        if (pixels == null)
+        {
+            pixels = new Color[sprite.Width * sprite.Height];
+            sprite.GetData(pixels);
+        }
         if (mirror)
             x = Width - 1 - x;
         return pixels[y * Width + x].A != 0;
