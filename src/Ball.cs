@@ -11,9 +11,9 @@ namespace Arkanoid
 
         public Ball(Vector2 position) : base("Images/PlayerAssets/Ball")
         {
-            this.position = position;
             this.Origin = Center;
             Reset();
+            this.position = position;
         }
 
         public override void Update(GameTime gameTime)

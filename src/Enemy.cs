@@ -26,9 +26,9 @@ namespace Arkanoid
         public override void Update(GameTime gameTime)
         {
             base.Update(gameTime);
-            // Flips when the left edge is below 0 or the right edge reaches the screen width;
-            // origin stays zero, so position is the top-left.
-            if (position.X < 0 || position.X >= GameEnvironment.Screen.X - this.Width)
+            // Flips when moving left with the left edge below 0, or moving right with the right edge
+            // at the screen width; origin stays zero, so position is the top-left.
+            if ((position.X < 0 && velocity.X < 0) || (position.X >= GameEnvironment.Screen.X - this.Width && velocity.X > 0))
             {
                 ToggleDir();
             }

@@ -79,7 +79,8 @@ namespace Arkanoid
                 particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_spark", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 20), 0.1f, 25, 25, false));
             }
             // Walks backwards so that removing a brick does not shift the indexes still to be
-            // visited.
+            // visited. The ball bounces once a frame, however many bricks and enemies it hits.
+            bool bounced = false;
             for (int reverseindex = bricks.Children.Count - 1; reverseindex >= 0; reverseindex--)
             {
                 if (theBall.CollidesWith(bricks.Children[reverseindex] as Brick))
@@ -97,17 +98,24 @@ namespace Arkanoid
                         }
                         bricks.Remove(bricks.Children[reverseindex]);
                         GameEnvironment.AssetManager.PlaySound("Music/blockExplosion");
-                        theBall.ToggleVelocity();
+                        if (!bounced)
+                        {
+                            theBall.ToggleVelocity();
+                        }
                         particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
                         score.GameScore += 10;
                     }
                     else
                     {
-                        theBall.ToggleVelocity();
+                        if (!bounced)
+                        {
+                            theBall.ToggleVelocity();
+                        }
                         ball.Health--;
                         score.GameScore += 10;
                         particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
                     }
+                    bounced = true;
                 }
             }
             // The wave is cleared only when both bricks and enemies are gone.
@@ -139,7 +147,11 @@ namespace Arkanoid
                     enemies.Remove(enemies.Children[reverseindex]);
                     score.EnemyKills += 1;
                     score.GameScore += 10;
-                    theBall.ToggleVelocity();
+                    if (!bounced)
+                    {
+                        theBall.ToggleVelocity();
+                    }
+                    bounced = true;
                     
                 }
             }

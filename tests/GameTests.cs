@@ -150,6 +150,16 @@ namespace Arkanoid.Tests
             Assert.DoesNotContain(brick, bricks.Children);
             Assert.Single(bricks.Children);
             Assert.Equal(20, Get<Score>(playing, "score").GameScore);
+
+            // A ball over the seam of two bricks hits both and still bounces.
+            Brick left = new GreenBrick(new Vector2(600, 200)), right = new GreenBrick(new Vector2(650, 200));
+            bricks.Add(left);
+            bricks.Add(right);
+            ball.Position = new Vector2(650, 208);
+            ball.Velocity = new Vector2(0, 2);
+            Frame();
+            Assert.Equal(new[] { 0, 0 }, new[] { left.Health, right.Health });
+            Assert.True(ball.Velocity.Y < 0);
         });
 
         [Fact]
@@ -202,6 +212,13 @@ namespace Arkanoid.Tests
             Assert.True(blue.Velocity.X < 0);
             Assert.Equal(450, blue.Position.Y);
             Assert.True(red.Velocity.X > 0);
+            // One that starts further inside the last width turns once, not every frame.
+            blue.Position = new Vector2(GameEnvironment.Screen.X - 10, 400);
+            blue.Velocity = new Vector2(150, 0);
+            Frame();
+            Frame();
+            Assert.True(blue.Velocity.X < 0);
+            Assert.Equal(450, blue.Position.Y);
 
             Ball ball = Get<Ball>(playing, "theBall");
             ball.Position = red.Position + new Vector2(25, 20);
