@@ -24,6 +24,8 @@ namespace Arkanoid.Tests
             On(() =>
             {
                 Game = new Arkanoid();
+                // A slow tick still makes one update, so each Frame is one pass of the game loop.
+                Game.MaxElapsedTime = Game.TargetElapsedTime;
                 Game.RunOneFrame();
                 LoadedState = Field(GameEnvironment.GameStateManager, "currentGameState");
             });
