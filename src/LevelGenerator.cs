@@ -31,43 +31,43 @@ namespace Arkanoid
             Vector2 offset = new Vector2(60, 30);
             Vector2 brickSize = new Vector2(50, 16);
 
-            for (int width = 0; width < maxBricks.X; width++)
+            for (int column = 0; column < maxBricks.X; column++)
             {
-                for (int lenght = 0; lenght < maxBricks.Y; lenght++)
+                for (int row = 0; row < maxBricks.Y; row++)
                 {
                     // Next(0, 10) yields 0 to 9; DarkBlueBrick has two cases, so it comes up twice
                     // as often (20%) as each other colour.
                     switch (GameEnvironment.Random.Next(0, 10))
                     {
                         case 0:
-                            bricks.Add(new DarkBlueBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new DarkBlueBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 1:
-                            bricks.Add(new YellowBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new YellowBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 2:
-                            bricks.Add(new RedBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new RedBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 3:
-                            bricks.Add(new DarkBlueBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new DarkBlueBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 4:
-                            bricks.Add(new GreenBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new GreenBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 5:
-                            bricks.Add(new BrownBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new BrownBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 6:
-                            bricks.Add(new DarkGreenBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new DarkGreenBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 7:
-                            bricks.Add(new GreyBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new GreyBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 8:
-                            bricks.Add(new OrangeBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new OrangeBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break;
                         case 9:
-                            bricks.Add(new PurpleBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), width, offset.X, brickSize.X), height + (lenght * offset.Y)), 1.0f));
+                            bricks.Add(new PurpleBrick(new Vector2(calculateX(Convert.ToInt32(maxBricks.X), column, offset.X, brickSize.X), height + (row * offset.Y)), 1.0f));
                             break; 
                     }
                 }

@@ -87,14 +87,14 @@ namespace Arkanoid
                 {
                     screenShake = true;
                     frameCount = 0;
-                    Brick ball = bricks.Children[reverseindex] as Brick;
+                    Brick brick = bricks.Children[reverseindex] as Brick;
                     // A brick hit at Health 0 is destroyed, so a brick with Health n takes n + 1
                     // hits.
-                    if (ball.Health == 0)
+                    if (brick.Health == 0)
                     {
-                        if (ball.hasitem)
+                        if (brick.hasitem)
                         {
-                            powerUps.Add(new PowerUpLaser(new Vector2(ball.Position.X, ball.Position.Y)));
+                            powerUps.Add(new PowerUpLaser(new Vector2(brick.Position.X, brick.Position.Y)));
                         }
                         bricks.Remove(bricks.Children[reverseindex]);
                         GameEnvironment.AssetManager.PlaySound("Music/blockExplosion");
@@ -111,7 +111,7 @@ namespace Arkanoid
                         {
                             theBall.ToggleVelocity();
                         }
-                        ball.Health--;
+                        brick.Health--;
                         score.GameScore += 10;
                         particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(theBall.Position.X, theBall.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
                     }
@@ -185,17 +185,17 @@ namespace Arkanoid
             }
             for (int reverseindex = bullets.Children.Count - 1; reverseindex >= 0; reverseindex--)
             {
-                Bullet ball = bullets.Children[reverseindex] as Bullet;
+                Bullet bullet = bullets.Children[reverseindex] as Bullet;
                 for (int index = bricks.Children.Count - 1; index >= 0; index--)
                 {
-                    if(ball.CollidesWith(bricks.Children[index] as Brick))
+                    if(bullet.CollidesWith(bricks.Children[index] as Brick))
                     {
-                        Brick bricko = bricks.Children[index] as Brick;
-                        if(bricko.Health == 0)
+                        Brick brick = bricks.Children[index] as Brick;
+                        if(brick.Health == 0)
                         {
                             bricks.Remove(bricks.Children[index]);
                             GameEnvironment.AssetManager.PlaySound("Music/blockExplosion");
-                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(ball.Position.X, ball.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
+                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(bullet.Position.X, bullet.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
                             // The bullet is removed and the inner loop left at once, because
                             // reverseindex no longer points at this bullet.
                             bullets.Children.RemoveAt(reverseindex);
@@ -203,9 +203,9 @@ namespace Arkanoid
                             break;
                         }
                         bullets.Children.RemoveAt(reverseindex);
-                        bricko.Health--;
+                        brick.Health--;
                         score.GameScore += 10;
-                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(ball.Position.X, ball.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
+                            particleSystems.Add(new ParticleSysGameObject("Images/ParticleAssets/spr_dust", new Vector2(bullet.Position.X, bullet.Position.Y), new Vector2(400, 400), 0.1f, 25, 10, false));
                         break;
                     }
                 }
